@@ -1,0 +1,169 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+//ボスの挙動
+[System.Serializable]
+public class BossBehaviour : MonoBehaviour
+{
+	//体力
+	public float Life;
+	public float LifeMax;
+
+	//防御力
+	public float Def;
+	public float DefMax;
+
+	//速度
+	public float Speed;
+
+	//攻撃力
+	public int damage;
+	public float DefDamage;
+
+	//経験値
+	public int Exp;
+	public int hitScore;
+
+	//体力ゲージ表示値算出用
+	public float LifeBar;
+	public float DefBar;
+
+	public Transform target; //ターゲットとなるオブジェクトのトランスフォーム
+
+	public GameObject DamageInt; //被ダメージ時に出力する数字
+	public Transform LifePV;
+	public Transform DefPV;
+
+	public GameObject ending; //死亡時に出力するオブジェクト
+
+	public BossBehaviour()
+	{
+	}
+
+	//一回だけ実行
+	public virtual void Start()
+	{
+		LifePV = ((Component) this).transform.Find("LifePV");
+		DefPV = ((Component) this).transform.Find("DefPV");
+		float num = (float) (DefMax / 30);
+		Vector3 localScale = ((Component) DefPV).transform.localScale;
+		Vector3 vector3;
+        vector3.x = num;
+        vector3.y = localScale.y;
+        vector3.z = localScale.z;
+        Vector3 vector2;
+		((Component) DefPV).transform.localScale = vector2 = vector3;
+	}
+
+	public virtual void Update()
+	{
+		((Component) this).transform.LookAt(this.target);
+		((Component) this).transform.Translate(Vector3.forward * this.Speed * Time.deltaTime * 8);
+		((Component) this).transform.rotation = Quaternion.Euler(0, 180, 0);
+	}
+
+	//ターゲットの設定
+	public virtual void targetEvent(Transform a)
+	{
+		this.target = a;
+	}
+
+	//立ち位置に入った時
+	public virtual void OnTriggerEnter(Collider col)
+	{
+		//もし、スタート地点に入ったときの処理
+		if (((Component) col).gameObject.tag == "startTarget")
+		{
+		}
+
+		//もし、立ち位置に到達した場合
+		if (((Component) col).gameObject.tag == "end")
+		{
+			SystemScript.MainLife = 0;
+			Object.Destroy(((Component) this).gameObject);
+		}
+	}
+
+	//防御力を減らす処理
+	public virtual void DefEvent(float b)
+	{
+		//被ダメージ量を決める
+		DefDamage = b;
+
+		//0より大きいとき
+		if (Def >= 1)
+		{
+			//防御力を減らす
+			Def -= DefDamage;
+
+			//0より小さいとき
+			if (Def <= 1)
+			{
+                Def = 1;
+			}
+
+			//体力バー表示のために計算
+			DefBar = Def / 30;
+
+			//体力バー表示
+			float num1 = DefBar * 2;
+			Vector3 localScale1 = ((Component) DefPV).transform.localScale;
+			Vector3 vector31;
+            vector31.x = num1;
+            vector31.y = localScale1.y;
+            vector31.z = localScale1.z;
+            Vector3 vector1;
+			((Component) DefPV).transform.localScale = vector1 = vector31;
+		}
+	}
+
+	//HPを減らす処理
+	public virtual void damageEvent(int a)
+	{
+		//与ダメージ量を防御力で割ってダメージを算出
+		damage = (int) (a / Def);
+
+		//体力を減少
+		Life -= damage;
+
+		//0以下のとき
+		if (Life <= 0)
+		{
+			//まだeventnにねたすとさらのですのためにスコアを代入
+			SystemScript.Point = (int) (SystemScript.Point + Exp);
+			SystemScript.Score = (int) (SystemScript.Score + hitScore);
+			Object.Instantiate(ending, ((Component) this).transform.position, ((Component) this).transform.rotation);
+			Object.Destroy(((Component) this).gameObject);
+		}
+
+		//体力バー表示のために計算
+		LifeBar = (float) (Life / LifeMax);
+
+		//ダメージ表示用のオブジェクト
+		GameObject gameObject;
+
+
+		//体力バー表示
+		float num = LifeBar * 2;
+		Vector3 localScale = ((Component) LifePV).transform.localScale;
+		Vector3 vector3;
+        vector3.x = num;
+        vector3.y = localScale.y;
+        vector3.z = localScale.z;
+        Vector3 vector2;
+		((Component) LifePV).transform.localScale = vector2 = vector3;
+
+		//ダメージ表示用のオブジェクト生成
+		gameObject =
+			(GameObject) Object.Instantiate(DamageInt, ((Component) this).transform.position, ((Component) this).transform.rotation);
+
+		//設定したDamageScriptのDamageFlgイベントを実行
+		gameObject.SendMessage("DamageFlg", this.damage);
+	}
+
+	// Create a runner for Main in case
+	// this class is referenced in the editor
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,20 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[System.Serializable]
+public class HoleScript : MonoBehaviour
+{
+	public HoleScript()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	// Create a runner for Main in case
+	// this class is referenced in the editor
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,36 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[System.Serializable]
+public class LifeScript : MonoBehaviour
+{
+	//ロードした体力の格納
+	public float life;
+
+	public LifeScript()
+	{
+	}
+
+	//毎フレーム実行
+	public virtual void Update()
+	{
+		//ゲームロードした体力
+		this.life = SystemScript.MainLife;
+
+		//体力バーを表示
+		float displayBar = life / 10;
+		Vector3 localScale = ((Component) this).transform.localScale;
+		Vector3 vector3;
+        vector3.x = displayBar;
+        vector3.y = localScale.y;
+        vector3.z = localScale.z;
+		Vector3 vector2;
+		((Component) this).transform.localScale = vector2 = vector3;
+	}
+
+	// Create a runner for Main in case
+	// this class is referenced in the editor
+	public virtual void Main()
+	{
+	}
+}

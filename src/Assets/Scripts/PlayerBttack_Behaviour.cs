@@ -1,0 +1,119 @@
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+//簡易型島消滅の挙動
+[System.Serializable]
+public class PlayerBttack_Behaviour : MonoBehaviour
+{
+	public int Attack; //攻撃力
+	public float DefAttack; //防御力を減らす値
+	public float Speed; //攻撃速度
+
+	//複数接触していても1回のみダメージを与えるための変数
+	public bool flg;
+	public GameObject Sound; //攻撃モーション、エフェクト用のObj
+
+	public PlayerBttack_Behaviour()
+	{
+		//一度だけ攻撃できるようにその判定変数を真にしている
+		flg = (bool) true;
+	}
+
+	// 毎フレーム実行
+	public virtual void Update()
+	{
+	}
+
+	//攻撃力を格納する
+	public virtual void aEvent(int a)
+	{
+		Attack = a;
+	}
+
+	//防御力を減らす値を格納する
+	public virtual void bEvent(float b)
+	{
+		//数値が大きすぎるので、少しでも減らせるように100で割っている
+		this.DefAttack = b / 100;
+	}
+
+	//攻撃速度を格納する
+	public virtual void sEvent(float c)
+	{
+		Speed = c;
+	}
+
+	//攻撃範囲内に入ったときの処理
+	public virtual void OnTriggerEnter(Collider col)
+	{
+		//論理値を作り真にする
+		bool flgT = (bool) true;
+
+		//もし入ったオブジェクトのタグ名がｅｎｅｍｙだったら
+		if (((Component) col).gameObject.tag == "enemy")
+		{
+            //攻撃範囲を広げる
+            Boo.Lang.Runtime.RuntimeServices.SetProperty((object)((Component)this).collider, "radius", (object)1.8f);
+
+			//0.1秒経過で当たり判定をなくす
+			StartCoroutine_Auto(colEvent());
+
+			//もし接触している場合は下記の演出を一回だけ出力
+			if (flg == flgT)
+			{
+				//自身が攻撃した時のエフェクト出力
+				Object.Instantiate(Sound, ((Component) this).transform.position, ((Component) this).transform.rotation);
+			}
+
+			//True、Falseの切り替えを行うメソッドの呼び出し
+			StartCoroutine_Auto(flgEvent());
+
+			//Enemy_Behabiour.scriptのDefEventに防御力を減らす値を格納
+			((Component) col).SendMessage("DefEvent", (object) DefAttack);
+
+			//Enemy_Behaviour.scriptのdamageEventにダメージ値を格納
+			((Component) col).SendMessage("damageEvent", (object) Attack);
+		}
+	}
+
+	//攻撃を遅らせるメソッド
+	public virtual IEnumerator colEvent()
+	{
+		yield return
+			new WaitForSeconds((float) 0.1f);
+
+        //元の攻撃範囲に戻す
+        Boo.Lang.Runtime.RuntimeServices.SetProperty((object)((Component)this).collider, "radius", (object)0.5f);
+
+        //当たり判定をなくす
+        ((Component) this).collider.enabled = (bool) false;
+
+		//Speed秒間隔で攻撃
+		yield return
+			new WaitForSeconds((float) this.Speed);
+
+		//当たり判定をONに戻す
+		((Component) this).collider.enabled = (bool) true;
+	}
+
+	//一度だけ攻撃できるように何秒たったか管理するメソッド
+	public virtual IEnumerator flgEvent()
+	{
+		//一度だけ攻撃できるようにその判定変数を偽にしている
+		this.flg = (bool) false;
+		yield return
+			new WaitForSeconds((float) 0.5f);
+
+		//一度だけ攻撃できるようにその判定変数を真にしている
+		this.flg = (bool) true;
+	}
+
+	//Create a runner for Main in case
+	//this class is referenced in the editor
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class WallNullScript : MonoBehaviour {
+
+	void  Update (){
+
+	}
+	
+	void  iconEvent (){
+	
+	}
+
+	void  Main (){
+
+	}
+
+
+}

@@ -1,0 +1,32 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class soundScript : MonoBehaviour
+{
+    public virtual void Start()
+    {
+        StartCoroutine_Auto(a());
+        SystemScript.soundInt = checked((SystemScript.soundInt + 1));
+        if (((SystemScript.Se == false) || (SystemScript.soundInt >= 30)))
+        {
+            audio.mute = true;
+        }
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    public virtual System.Collections.IEnumerator a()
+    {
+        yield return new WaitForSeconds(((float)0.3));
+        SystemScript.soundInt = checked((SystemScript.soundInt - 1));
+        yield return new WaitForSeconds(((float)1.5));
+        UnityEngine.Object.Destroy(transform.gameObject);
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

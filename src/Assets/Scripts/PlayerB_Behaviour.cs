@@ -118,6 +118,10 @@ public class PlayerB_Behaviour : MonoBehaviour
 	{
 		//攻撃力を上げる
 		Attack = (int) (Attack * 2);
+
+		//Unit、Wallに攻撃力を送る
+		((Component) unit).SendMessage("aEvent", (object) Attack);
+		((Component) wall).SendMessage("aEvent", (object) Attack);
 	}
 
 	//Create a runner for Main in case

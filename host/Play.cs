@@ -37,6 +37,8 @@ public static class Play
             default:
                 throw new FormatException(Usage);
         }
+        // A level loaded by the last frame runs its first frame before it is shown, as in Unity.
+        if (Engine.levelNew && !Engine.quit) Engine.Frame(mouse, false);
     }
 
     // Levels loaded meanwhile, what the GUI drew and GUIText shows in the last frame, the objects whose

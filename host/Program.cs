@@ -7,6 +7,7 @@ using UnityEngine;
 Engine.UsePlayerPrefsFile("playerprefs.txt");
 Engine.buildLevel = Levels.Build;
 Engine.LoadLevel("title");
+Engine.Frame(default, false);
 Console.WriteLine(Play.Usage);
 Console.Write(Play.Screen());
 for (string line; !Engine.quit && (line = Console.ReadLine()) != null;)

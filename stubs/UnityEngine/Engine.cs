@@ -22,6 +22,8 @@ namespace UnityEngine
         // Builds the level of that name; the host registers it.
         public static Action<string> buildLevel;
         public static bool quit;
+        // True from a level's load until its first frame begins.
+        public static bool levelNew;
         public static readonly List<string> drawn = new List<string>();
         public static IEnumerable<GameObject> objects => live;
 
@@ -42,25 +44,28 @@ namespace UnityEngine
             touching.Clear();
             drawn.Clear();
             Application.loadedLevelName = name;
+            levelNew = true;
             buildLevel(name);
         }
 
-        // One frame of 0.02 s with this mouse position, button state and key going down.
+        // One frame of 0.02 s with this mouse position, button state and key going down: Start of the
+        // behaviours not yet started, trigger messages, Update, coroutines, OnGUI, destroys, level load.
         public static void Frame(Vector3 mouse, bool button, string key = null)
         {
             frame++;
+            levelNew = false;
             time = frame * 0.02;
             Input.mousePosition = mouse;
             Input.down = button && !Input.held;
             Input.held = button;
             Input.key = key;
             drawn.Clear();
-            Triggers();
             foreach (var b in Behaviours().Where(b => !b.started))
             {
                 b.started = true;
                 Call(b, "Start");
             }
+            Triggers();
             foreach (var b in Behaviours().Where(b => b.started)) Call(b, "Update");
             foreach (var r in routines.ToArray())
                 if (!r.owner.alive || r.frame < frame && time >= r.due - 1e-6 && !Advance(r)) routines.Remove(r);

@@ -9,7 +9,7 @@ static class Game
 {
     public static void Start(string level, int stageAll = 0)
     {
-        PlayerPrefs.DeleteAll();
+        Engine.UsePlayerPrefsFile(null);
         PlayerPrefs.SetInt("StageAll", stageAll);
         SystemScript.BGM = false;
         SystemScript.Se = true;
@@ -21,6 +21,8 @@ static class Game
     }
 
     public static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
+
+    public static string Level => Levels.loaded[^1];
 
     public static SystemScript System => Get<SystemScript>("Main");
 

@@ -10,7 +10,7 @@ public class JobTests
     {
         Game.Start("title");
         Play.Run("click 480 250");
-        Assert.Equal("menu", Application.loadedLevelName);
+        Assert.Equal("menu", Game.Level);
         Game.Start("title");
         Play.Run("click 480 150");
         Assert.True(Engine.quit);
@@ -29,9 +29,9 @@ public class JobTests
         Play.Run("move 180 450");
         Assert.Equal("hover", Game.Texture("a"));
         Play.Run("click 180 150");
-        Assert.Equal("menu", Application.loadedLevelName);
+        Assert.Equal("menu", Game.Level);
         Play.Run("click 180 300");
-        Assert.Equal("aa", Application.loadedLevelName);
+        Assert.Equal("aa", Game.Level);
     }
 
     [Fact]
@@ -212,9 +212,9 @@ public class JobTests
         Assert.Equal(1, Game.Count("gameClear(Clone)"));
         Assert.Equal((1050, 1), (PlayerPrefs.GetInt("scoreA1"), PlayerPrefs.GetInt("StageAll")));
         Play.Run("wait 3.9");
-        Assert.Equal("a", Application.loadedLevelName);
+        Assert.Equal("a", Game.Level);
         Play.Run("wait 0.1");
-        Assert.Equal("menu", Application.loadedLevelName);
+        Assert.Equal("menu", Game.Level);
     }
 
     [Fact]
@@ -226,9 +226,9 @@ public class JobTests
         Play.Run("wait 0.02");
         Assert.Equal((1, true, 70), (Game.Count("gameOver(Clone)"), GameObject.Find("GameOverSign").renderer.enabled, PlayerPrefs.GetInt("scoreA2")));
         Play.Run("wait 2");
-        Assert.Equal("ED", Application.loadedLevelName);
+        Assert.Equal("ED", Game.Level);
         Play.Run("key space");
-        Assert.Equal("menu", Application.loadedLevelName);
+        Assert.Equal("menu", Game.Level);
     }
 
     [Fact]
@@ -262,16 +262,16 @@ public class JobTests
         SystemScript.Point = 999;
         Play.Run("click 52 84");
         Play.Run("wait 0.02");
-        Assert.Equal(("bb", 30), (Application.loadedLevelName, SystemScript.Point));
+        Assert.Equal(("bb", 30), (Game.Level, SystemScript.Point));
         Play.Run("click 52 58");
-        Assert.Equal("title", Application.loadedLevelName);
+        Assert.Equal("title", Game.Level);
         Game.Start("bb");
         SystemScript.MainLife = 0;
         SystemScript.Point = 999;
         Play.Run("click 52 84");
         Play.Run("click 52 58");
         Play.Run("wait 0.02");
-        Assert.Equal(("bb", 999), (Application.loadedLevelName, SystemScript.Point));
+        Assert.Equal(("bb", 999), (Game.Level, SystemScript.Point));
     }
 
     [Fact]

@@ -87,7 +87,7 @@ public class RuleTests
             Game.Start(level);
             SystemScript.MainLife = 0;
             Play.Run("wait 2.1");
-            Assert.Equal(ending, Application.loadedLevelName);
+            Assert.Equal(ending, Game.Level);
         }
     }
 }

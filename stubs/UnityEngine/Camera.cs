@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Camera : Behaviour
+    public class Camera : Component
     {
         // Half the screen's height in world units.
         public float orthographicSize = 5;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Component, Behaviour and MonoBehaviour, with coroutines.
+// Stand-in for the Unity engine: Component and MonoBehaviour, with coroutines.
 using System.Collections;
 using System.Reflection;
 
@@ -28,11 +28,7 @@ namespace UnityEngine
         }
     }
 
-    public class Behaviour : Component
-    {
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         internal bool started;
 

@@ -43,7 +43,6 @@ namespace UnityEngine
             routines.Clear();
             touching.Clear();
             drawn.Clear();
-            Application.loadedLevelName = name;
             levelNew = true;
             buildLevel(name);
         }

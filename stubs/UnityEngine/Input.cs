@@ -29,7 +29,7 @@ namespace UnityEngine
 
         public static void Label(Rect position, string text) => Draw(text);
 
-        public static void DrawTexture(Rect position, Texture image) => Draw("[" + image.name + "]");
+        public static void DrawTexture(Rect position, Texture2D image) => Draw("[" + image.name + "]");
 
         // True when the mouse button went down this frame inside position.
         public static bool Button(Rect position, string text)
@@ -49,7 +49,6 @@ namespace UnityEngine
     public static class Application
     {
         public static int targetFrameRate;
-        public static string loadedLevelName { get; internal set; }
 
         // The level is loaded after the frame.
         public static void LoadLevel(string name) => Engine.levelToLoad = name;
@@ -70,15 +69,10 @@ namespace UnityEngine
             Save();
         }
 
-        public static void DeleteAll()
-        {
-            values.Clear();
-            Save();
-        }
-
         internal static void Load(string path)
         {
             file = path;
+            values.Clear();
             if (!File.Exists(path)) return;
             foreach (var line in File.ReadAllLines(path).Select(l => l.Split('=')))
                 values[line[0]] = int.Parse(line[1]);

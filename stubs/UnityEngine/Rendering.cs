@@ -18,24 +18,20 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Texture mainTexture;
+        public Texture2D mainTexture;
     }
 
     // A placeholder: a name is all it has.
-    public class Texture : Object
+    public class Texture2D : Object
     {
     }
 
-    public class Texture2D : Texture
-    {
-    }
-
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public bool mute;
     }
 
-    public class GUIText : Behaviour
+    public class GUIText : Component
     {
         public string text = "";
     }

@@ -86,16 +86,8 @@ namespace UnityEngine
     {
         public float r, g, b, a;
 
-        public Color(float r, float g, float b, float a)
-        {
-            this.r = r;
-            this.g = g;
-            this.b = b;
-            this.a = a;
-        }
-
-        public static Color clear => new Color(0, 0, 0, 0);
-        internal static Color white => new Color(1, 1, 1, 1);
+        public static Color clear => new Color();
+        internal static Color white => new Color { r = 1, g = 1, b = 1, a = 1 };
     }
 
     public static class Mathf

@@ -242,6 +242,7 @@ public static class Levels
         if (letter == 'K')
         {
             var boss = enemy.AddComponent<BossBehaviour>();
+            enemy.transform.Find("LifePV").localScale = new Vector3(2, 1, 1); // the boss's bars are twice as long
             boss.Life = boss.LifeMax = stats[0];
             boss.Def = boss.DefMax = stats[1];
             boss.Speed = stats[2];

@@ -35,9 +35,13 @@ public class RuleTests
         var enemy = Game.Enemy('D', 0, -25).GetComponent<enemyBehaviour>();
         var boss = Game.Enemy('K', 10, -25).GetComponent<BossBehaviour>();
         Play.Run("wait 0.02");
+        var bars = (life: boss.LifePV.localScale.x, defence: boss.DefPV.localScale.x);
         enemy.SendMessage("damageEvent", 12);
         boss.SendMessage("damageEvent", 25);
         Assert.Equal((4, 36f, 2, 2998f), (enemy.damage, enemy.Life, boss.damage, boss.Life));
+        boss.SendMessage("DefEvent", 5f);
+        Assert.Equal(bars.life * 2998 / 3000, boss.LifePV.localScale.x, 0.0001f);
+        Assert.Equal(bars.defence / 2, boss.DefPV.localScale.x, 0.0001f);
         enemy.SendMessage("DefEvent", 2.5f);
         boss.SendMessage("DefEvent", 50f);
         Assert.Equal((1f, 1f), (enemy.Def, boss.Def));

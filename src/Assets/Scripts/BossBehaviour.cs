@@ -45,7 +45,7 @@ public class BossBehaviour : MonoBehaviour
 	{
 		LifePV = ((Component) this).transform.Find("LifePV");
 		DefPV = ((Component) this).transform.Find("DefPV");
-		float num = (float) (DefMax / 30);
+		float num = (float) (DefMax / 30 * 2);
 		Vector3 localScale = ((Component) DefPV).transform.localScale;
 		Vector3 vector3;
         vector3.x = num;

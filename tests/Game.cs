@@ -11,7 +11,7 @@ static class Game
     {
         Engine.UsePlayerPrefsFile(null);
         PlayerPrefs.SetInt("StageAll", stageAll);
-        SystemScript.BGM = false;
+        SystemScript.BGMOff = false;
         SystemScript.Se = true;
         SystemScript.soundInt = 0;
         Engine.quit = false;

@@ -5,7 +5,7 @@ using UnityEngine;
 public class MenuSystem : MonoBehaviour
 {
 	public static GameObject Select; //選択中
-	public static int test; //ゲームレベル
+	public static int stageSet; //ゲームレベル
 	public int te; //ゲームレベルをint型にしたもの
 	public MenuSystem()
 	{
@@ -14,8 +14,8 @@ public class MenuSystem : MonoBehaviour
 	//最初に一度だけ実行
 	public virtual void Start()
 	{
-		test = PlayerPrefs.GetInt("StageAll");
-		te = (int) test;
+		stageSet = PlayerPrefs.GetInt("StageAll");
+		te = (int) stageSet;
 	}
 
 	//毎フレーム実行

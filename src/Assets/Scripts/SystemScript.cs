@@ -36,14 +36,14 @@ public class SystemScript : MonoBehaviour {
 	public bool gameOverFlg;
 	public GameObject gameOver;
 	public GameObject gameClear;
-	public static bool BGM;
+	public static bool BGMOff;
 	public static bool Se = true;
 	public int stage;
 	
 	void Start () {
 		bool c = true;
 		Application.targetFrameRate = 300;
-		if(BGM == c) {
+		if(BGMOff == c) {
 			audio.mute = true;
 		} else {
 			audio.mute = false;
@@ -367,12 +367,12 @@ public class SystemScript : MonoBehaviour {
 
 		GUI.color = Color.clear;
 		if (GUI.Button (new Rect (20,422,32,16), string.Empty)) {
-			BGM = false;
+			BGMOff = false;
 			Instantiate (OnSound,transform.position, transform.rotation);
 			audio.mute = false;
 		}
 		if (GUI.Button (new Rect (53,422,32,16), string.Empty)) {
-			BGM = true;
+			BGMOff = true;
 			Instantiate (OffSound,transform.position, transform.rotation);
 			audio.mute = true;
 		}

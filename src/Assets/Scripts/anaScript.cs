@@ -208,7 +208,7 @@ public class anaScript : MonoBehaviour
 	//レベル３は１～３０
 	public virtual void flgEvent()
 	{
-		int num = (int) MenuSystem.test;
+		int num = (int) MenuSystem.stageSet;
 		if (num == 0)
 		{
 			if (this.stage <= 10)

@@ -6,7 +6,7 @@ public class soundScript : MonoBehaviour
 {
     public virtual void Start()
     {
-        StartCoroutine_Auto(a());
+        StartCoroutine_Auto(desEvent());
         SystemScript.soundInt = checked((SystemScript.soundInt + 1));
         if (((SystemScript.Se == false) || (SystemScript.soundInt >= 30)))
         {
@@ -18,7 +18,7 @@ public class soundScript : MonoBehaviour
     {
     }
     
-    public virtual System.Collections.IEnumerator a()
+    public virtual System.Collections.IEnumerator desEvent()
     {
         yield return new WaitForSeconds(((float)0.3));
         SystemScript.soundInt = checked((SystemScript.soundInt - 1));

@@ -51,11 +51,8 @@ public class PlayerB_Behaviour : MonoBehaviour
 	//毎フレーム実行
 	public virtual void Update()
 	{
-		//論理値を作り真にする
-		bool targetTO = (bool) true;
-
 		//もしターゲットありと判断したら
-		if (targetOn == targetTO)
+		if (targetOn)
 		{
 			//ターゲットに向かってユニットが進み、角度を調整
 			((Component) unit).transform.LookAt(this.target);

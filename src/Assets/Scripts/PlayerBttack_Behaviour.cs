@@ -49,9 +49,6 @@ public class PlayerBttack_Behaviour : MonoBehaviour
 	//攻撃範囲内に入ったときの処理
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		//論理値を作り真にする
-		bool flgT = (bool) true;
-
 		//もし入ったオブジェクトのタグ名がｅｎｅｍｙだったら
 		if (((Component) col).gameObject.tag == "enemy")
 		{
@@ -62,7 +59,7 @@ public class PlayerBttack_Behaviour : MonoBehaviour
 			StartCoroutine_Auto(colEvent());
 
 			//もし接触している場合は下記の演出を一回だけ出力
-			if (flg == flgT)
+			if (flg)
 			{
 				//自身が攻撃した時のエフェクト出力
 				Object.Instantiate(Sound, ((Component) this).transform.position, ((Component) this).transform.rotation);

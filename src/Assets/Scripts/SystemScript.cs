@@ -41,9 +41,8 @@ public class SystemScript : MonoBehaviour {
 	public int stage;
 	
 	void Start () {
-		bool c = true;
 		Application.targetFrameRate = 300;
-		if(BGMOff == c) {
+		if(BGMOff) {
 			audio.mute = true;
 		} else {
 			audio.mute = false;
@@ -106,10 +105,9 @@ public class SystemScript : MonoBehaviour {
 	}
 
 	void  Update (){
-		bool by = true;
 		if(MainLife <= 0 && !gameOverFlg){
 			gameOverFlg = true; 
-			if(gameOverFlg == by){
+			if(gameOverFlg){
 				Instantiate (gameOver,transform.position,transform.rotation);
 				StartCoroutine("gameOverEvent");
 			}
@@ -140,9 +138,9 @@ public class SystemScript : MonoBehaviour {
 				wallFlg = false;
 			}
 		}
-		if(targetOn == by){
+		if(targetOn){
 			UnitS.renderer.enabled = true;
-			if (setup == by && Input.GetMouseButtonDown(0)) {
+			if (setup && Input.GetMouseButtonDown(0)) {
 				mousePos = Input.mousePosition;
 				instantPos = camera.ScreenToWorldPoint (mousePos);
 				instantPos.y = 1;
@@ -357,7 +355,6 @@ public class SystemScript : MonoBehaviour {
 	}
 
 	void OnGUI () {
-		bool c = true;
 		GUI.Label (new Rect (5, 10, 300, 20), "Score：");
 		GUI.Label (new Rect (5, 30, 300, 20), string.Empty + Score);
 		GUI.Label (new Rect (5, 60, 300, 20), "Money：");
@@ -531,7 +528,7 @@ public class SystemScript : MonoBehaviour {
 		if (GUI.Button(new Rect(Screen.width*0.895f,530,64,64),"Exit")) {
 			Fld.renderer.enabled = false;
 			UnitS.renderer.enabled = false;
-			if(targetOn == c) Instantiate (OffSound,transform.position, transform.rotation);
+			if(targetOn) Instantiate (OffSound,transform.position, transform.rotation);
 			targetOn = false;
 		}
 	}

@@ -101,15 +101,12 @@ public class anaScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		//论理値を作り真にする
-		bool flgT = (bool) true;
-
 		//封印するか判断する
 		flgEvent();
 
 		//画像切り替え
 		//もしマウスがselectの場合
-		if (MenuSystem.Select == ((Component) this).gameObject && flg == flgT)
+		if (MenuSystem.Select == ((Component) this).gameObject && flg)
 		{
 			//bのテキスチャを表示
 			((Component) this).renderer.material.mainTexture = b;

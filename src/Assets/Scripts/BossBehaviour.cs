@@ -43,23 +43,23 @@ public class BossBehaviour : MonoBehaviour
 	//一回だけ実行
 	public virtual void Start()
 	{
-		LifePV = ((Component) this).transform.Find("LifePV");
-		DefPV = ((Component) this).transform.Find("DefPV");
-		float num = (float) (DefMax / 30 * 2);
-		Vector3 localScale = ((Component) DefPV).transform.localScale;
+		LifePV = transform.Find("LifePV");
+		DefPV = transform.Find("DefPV");
+		float num = DefMax / 30 * 2;
+		Vector3 localScale = DefPV.transform.localScale;
 		Vector3 vector3;
         vector3.x = num;
         vector3.y = localScale.y;
         vector3.z = localScale.z;
         Vector3 vector2;
-		((Component) DefPV).transform.localScale = vector2 = vector3;
+		DefPV.transform.localScale = vector2 = vector3;
 	}
 
 	public virtual void Update()
 	{
-		((Component) this).transform.LookAt(this.target);
-		((Component) this).transform.Translate(Vector3.forward * this.Speed * Time.deltaTime * 8);
-		((Component) this).transform.rotation = Quaternion.Euler(0, 180, 0);
+		transform.LookAt(this.target);
+		transform.Translate(Vector3.forward * this.Speed * Time.deltaTime * 8);
+		transform.rotation = Quaternion.Euler(0, 180, 0);
 	}
 
 	//ターゲットの設定
@@ -72,15 +72,15 @@ public class BossBehaviour : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider col)
 	{
 		//もし、スタート地点に入ったときの処理
-		if (((Component) col).gameObject.tag == "startTarget")
+		if (col.gameObject.tag == "startTarget")
 		{
 		}
 
 		//もし、立ち位置に到達した場合
-		if (((Component) col).gameObject.tag == "end")
+		if (col.gameObject.tag == "end")
 		{
 			SystemScript.MainLife = 0;
-			Object.Destroy(((Component) this).gameObject);
+			Object.Destroy(gameObject);
 		}
 	}
 
@@ -107,13 +107,13 @@ public class BossBehaviour : MonoBehaviour
 
 			//体力バー表示
 			float num1 = DefBar * 2;
-			Vector3 localScale1 = ((Component) DefPV).transform.localScale;
+			Vector3 localScale1 = DefPV.transform.localScale;
 			Vector3 vector31;
             vector31.x = num1;
             vector31.y = localScale1.y;
             vector31.z = localScale1.z;
             Vector3 vector1;
-			((Component) DefPV).transform.localScale = vector1 = vector31;
+			DefPV.transform.localScale = vector1 = vector31;
 		}
 	}
 
@@ -130,14 +130,14 @@ public class BossBehaviour : MonoBehaviour
 		if (Life <= 0)
 		{
 			//まだeventnにねたすとさらのですのためにスコアを代入
-			SystemScript.Point = (int) (SystemScript.Point + Exp);
-			SystemScript.Score = (int) (SystemScript.Score + hitScore);
-			Object.Instantiate(ending, ((Component) this).transform.position, ((Component) this).transform.rotation);
-			Object.Destroy(((Component) this).gameObject);
+			SystemScript.Point = SystemScript.Point + Exp;
+			SystemScript.Score = SystemScript.Score + hitScore;
+			Object.Instantiate(ending, transform.position, transform.rotation);
+			Object.Destroy(this.gameObject);
 		}
 
 		//体力バー表示のために計算
-		LifeBar = (float) (Life / LifeMax);
+		LifeBar = Life / LifeMax;
 
 		//ダメージ表示用のオブジェクト
 		GameObject gameObject;
@@ -145,17 +145,17 @@ public class BossBehaviour : MonoBehaviour
 
 		//体力バー表示
 		float num = LifeBar * 2;
-		Vector3 localScale = ((Component) LifePV).transform.localScale;
+		Vector3 localScale = LifePV.transform.localScale;
 		Vector3 vector3;
         vector3.x = num;
         vector3.y = localScale.y;
         vector3.z = localScale.z;
         Vector3 vector2;
-		((Component) LifePV).transform.localScale = vector2 = vector3;
+		LifePV.transform.localScale = vector2 = vector3;
 
 		//ダメージ表示用のオブジェクト生成
 		gameObject =
-			(GameObject) Object.Instantiate(DamageInt, ((Component) this).transform.position, ((Component) this).transform.rotation);
+			(GameObject) Object.Instantiate(DamageInt, transform.position, transform.rotation);
 
 		//設定したDamageScriptのDamageFlgイベントを実行
 		gameObject.SendMessage("DamageFlg", this.damage);

@@ -29,16 +29,16 @@ public class DoubleBehaviour : MonoBehaviour
 	{
 		//0.1秒待機
 		yield return
-			new WaitForSeconds((float) 0.1f);
+			new WaitForSeconds(0.1f);
 
         //0.1秒待機後、Effect物消滅
-        Object.Destroy(((Component)this).gameObject);
+        Object.Destroy(gameObject);
 	}
 
 	//防御時の出力物が相手とぶつかった時の処理
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		if (((Component) col).gameObject.tag == "enemy")
+		if (col.gameObject.tag == "enemy")
 		{
 		}
 	}

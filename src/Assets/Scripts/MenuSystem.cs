@@ -15,7 +15,7 @@ public class MenuSystem : MonoBehaviour
 	public virtual void Start()
 	{
 		stageSet = PlayerPrefs.GetInt("StageAll");
-		te = (int) stageSet;
+		te = stageSet;
 	}
 
 	//毎フレーム実行
@@ -24,23 +24,23 @@ public class MenuSystem : MonoBehaviour
 		//カメラから画面に向かって光線を放つ
 		Ray ray = default(Ray);
 		RaycastHit hit = default(RaycastHit);
-		ray = ((Component) this).camera.ScreenPointToRay(Input.mousePosition);
+		ray = camera.ScreenPointToRay(Input.mousePosition);
 
 
 		//光線が何か当たらいたときの処理
-		if (Physics.Raycast(ray, out hit, (float) 100))
+		if (Physics.Raycast(ray, out hit, 100))
 		{
 			//何かに当たったときObjのタグ名がAnaだったら
-			if (((Component) hit.collider).gameObject.tag == "Ana")
+			if (hit.collider.gameObject.tag == "Ana")
 			{
 				//光線に当たったものをSelect自身に代入
-				Select = ((Component) hit.collider).gameObject;
+				Select = hit.collider.gameObject;
 
 				//もし左クリックしたら
 				if (Input.GetMouseButtonDown(0))
 				{
 					//当たったAnaScriptスクリプトのanaEventを実行する
-					((Component) hit.collider).SendMessage("anaEvent");
+					hit.collider.SendMessage("anaEvent");
 				}
 			}
 		}

@@ -28,28 +28,28 @@ public class PlayerA_Behaviour : MonoBehaviour
 	public virtual void Start()
 	{
 		//UnitLevelの初期値は1
-		Level = (int) 1;
+		Level = 1;
 
 		//ユニットの攻撃範囲をFldで指定
-		RuntimeServices.SetProperty((object) ((Component) this).collider, "radius", (object) Fld);
+		RuntimeServices.SetProperty(collider, "radius", Fld);
 
 		//自身の子オブジェクトのユニットを探す
-		unit = ((Component) this).transform.Find("Player");
+		unit = transform.Find("Player");
 
 		//Unitに初期ステータス送る
-		((Component) unit).SendMessage("aEvent", (object) Attack);
-		((Component) unit).SendMessage("bEvent", (object) DefAttack);
-		((Component) unit).SendMessage("sEvent", (object) Speed);
+		unit.SendMessage("aEvent", Attack);
+		unit.SendMessage("bEvent", DefAttack);
+		unit.SendMessage("sEvent", Speed);
 
 		//自身の子オブジェクトのWallを探す
-		wall = ((Component) this).transform.Find("Wall");
+		wall = transform.Find("Wall");
 
 		//Wallに初期ステータス送る
-		((Component) wall).SendMessage("aEvent", (object) Attack);
-		((Component) wall).SendMessage("bEvent", (object) DefAttack);
-		((Component) wall).SendMessage("sEvent", (object) Speed);
-		((Component) wall).SendMessage("lEvent", (object) Level);
-		((Component) wall).SendMessage("oEvent", (object) ((Component) this).gameObject);
+		wall.SendMessage("aEvent", Attack);
+		wall.SendMessage("bEvent", DefAttack);
+		wall.SendMessage("sEvent", Speed);
+		wall.SendMessage("lEvent", Level);
+		wall.SendMessage("oEvent", gameObject);
 	}
 
 	//毎フレーム実行
@@ -59,32 +59,32 @@ public class PlayerA_Behaviour : MonoBehaviour
 		if (targetOn)
 		{
 			//ターゲットに向かってユニットが進み、角度を調整
-			((Component) unit).transform.LookAt(this.target);
-			((Component) unit).transform.Translate(Vector3.forward * Time.deltaTime * 30);
-			((Component) unit).transform.rotation = Quaternion.Euler(0, 180, 0);
+			unit.transform.LookAt(this.target);
+			unit.transform.Translate(Vector3.forward * Time.deltaTime * 30);
+			unit.transform.rotation = Quaternion.Euler(0, 180, 0);
             int num2 = 1;
-            Vector3 position1 = ((Component)unit).transform.position;
+            Vector3 position1 = unit.transform.position;
             Vector3 vector3;
             vector3.x = position1.x;
             vector3.y = (float)num2;
             vector3.z = position1.z;
             Vector3 vector2;
-			((Component) unit).transform.position = vector2 = vector3;
+			unit.transform.position = vector2 = vector3;
 
 			//そうでなかったら
 		}
 		else
 		{
 			//初期位置まで戻す
-			((Component) unit).transform.position =
-				Vector3.Lerp(((Component) unit).transform.position, ((Component) this).transform.position, Time.deltaTime * 4);
+			unit.transform.position =
+				Vector3.Lerp(unit.transform.position, transform.position, Time.deltaTime * 4);
 		}
 
 		//ターゲットがない場合
-		if (target == (Object) null)
+		if (target == null)
 		{
 			//ターゲットの有無の判断をtargetOnに代入
-			targetOn = (bool) false;
+			targetOn = false;
 		}
 	}
 
@@ -92,13 +92,13 @@ public class PlayerA_Behaviour : MonoBehaviour
 	public virtual void OnTriggerStay(Collider col)
 	{
 		//もし入ったオブジェクトのタグ名がｅｎｅｍｙだったら
-		if (((Component) col).gameObject.tag == "enemy")
+		if (col.gameObject.tag == "enemy")
 		{
 			//ターゲット(攻撃対象)のトランスフォームを格納
-			target = ((Component) col).transform;
+			target = col.transform;
 
 			//ターゲットの有無の判断をtrueにする
-			targetOn = (bool) true;
+			targetOn = true;
 		}
 	}
 
@@ -106,10 +106,10 @@ public class PlayerA_Behaviour : MonoBehaviour
 	public virtual void OnTriggerExit(Collider col)
 	{
 		//もし入ったオブジェクトのタグ名がｅｎｅｍｙだったら
-		if (((Component) col).gameObject.tag == "enemy")
+		if (col.gameObject.tag == "enemy")
 		{
 			//ターゲットの有無の判断をfalseにする
-			targetOn = (bool) false;
+			targetOn = false;
 		}
 	}
 
@@ -117,7 +117,7 @@ public class PlayerA_Behaviour : MonoBehaviour
 	public virtual void FoodAEvent()
 	{
 		//レベル事態を上げる
-		Level = (int) (Level + 1);
+		Level = Level + 1;
 
 
 		//攻撃力を毎回1.5倍かけるように設定
@@ -161,18 +161,18 @@ public class PlayerA_Behaviour : MonoBehaviour
 		}
 
 		//Unitに初期ステータス送る
-		((Component) unit).SendMessage("aEvent", (object) Attack);
+		unit.SendMessage("aEvent", Attack);
 
 		//Wallに初期ステータス送る
-		((Component) wall).SendMessage("aEvent", (object) Attack);
-		((Component) wall).SendMessage("lEvent", (object) Level);
+		wall.SendMessage("aEvent", Attack);
+		wall.SendMessage("lEvent", Level);
 	}
 
 	//攻撃速度が早くなる食べ物を食べた時の処理
 	public virtual void FoodBEvent()
 	{
 		//レベル事態を上げる
-		Level = (int) (Level + 1);
+		Level = Level + 1;
 
         
         //もしSpeedが0.2以上の場合
@@ -185,29 +185,29 @@ public class PlayerA_Behaviour : MonoBehaviour
 		}
 
 		//Unitに初期ステータス送る
-		((Component) unit).SendMessage("sEvent", (object) Speed);
+		unit.SendMessage("sEvent", Speed);
 
 		//Wallに初期ステータス送る
-		((Component) wall).SendMessage("sEvent", (object) Speed);
-		((Component) wall).SendMessage("lEvent", (object) Level);
+		wall.SendMessage("sEvent", Speed);
+		wall.SendMessage("lEvent", Level);
 	}
 
 	//防御力が上がる食べ物を食べた時の処理
 	public virtual void FoodCEvent()
 	{
 		//レベル事態を上げる
-		Level = (int) (Level + 1);
+		Level = Level + 1;
 
 
 		//防御力を上げる
 		DefAttack = DefAttack * 1.5f;
 
 		//Unitに初期ステータス送る
-		((Component) unit).SendMessage("bEvent", (object) DefAttack);
+		unit.SendMessage("bEvent", DefAttack);
 
 		//Wallに初期ステータス送る
-		((Component) wall).SendMessage("bEvent", (object) DefAttack);
-		((Component) wall).SendMessage("lEvent", (object) Level);
+		wall.SendMessage("bEvent", DefAttack);
+		wall.SendMessage("lEvent", Level);
 	}
 
 	// Create a runner for Main in case

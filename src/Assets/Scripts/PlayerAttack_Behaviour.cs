@@ -42,22 +42,22 @@ public class PlayerAttack_Behaviour : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider col)
 	{
 		//もし入ったオブジェクトのタグ名がｅｎｅｍｙだったら
-		if (((Component) col).gameObject.tag == "enemy")
+		if (col.gameObject.tag == "enemy")
 		{
 			//当たり判定を無くす
-			((Component) this).collider.enabled = (bool) false;
+			collider.enabled = false;
 
 			//次の攻撃まで待機
 			StartCoroutine_Auto(colEvent());
 
 			//自身が攻撃した時のエフェクト出力
-			Object.Instantiate(Sound, ((Component) this).transform.position, ((Component) this).transform.rotation);
+			Object.Instantiate(Sound, transform.position, transform.rotation);
 
 			//Enemy_Behabiour.scriptのDefEventに防御力を減らす値を格納
-			((Component) col).SendMessage("DefEvent", (object) this.DefAttack);
+			col.SendMessage("DefEvent", this.DefAttack);
 
 			//Enemy_Behaviour.scriptのdamageEventにダメージ値を格納
-			((Component) col).SendMessage("damageEvent", (object) this.Attack);
+			col.SendMessage("damageEvent", this.Attack);
 		}
 	}
 
@@ -65,8 +65,8 @@ public class PlayerAttack_Behaviour : MonoBehaviour
 	public virtual IEnumerator colEvent()
 	{
 		yield return
-			new WaitForSeconds((float) this.Speed);
-		((Component) this).collider.enabled = (bool) true;
+			new WaitForSeconds(this.Speed);
+		collider.enabled = true;
 	}
 
 	// Create a runner for Main in case

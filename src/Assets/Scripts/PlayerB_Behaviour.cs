@@ -27,25 +27,25 @@ public class PlayerB_Behaviour : MonoBehaviour
 	public virtual void Start()
 	{
 		//ユニットの攻撃範囲をFldで指定
-		RuntimeServices.SetProperty((object) ((Component) this).collider, "radius", (object) Fld);
+		RuntimeServices.SetProperty(collider, "radius", Fld);
 
 		//自身の子オブジェクトのユニットを探す
-		unit = ((Component) this).transform.Find("Player");
+		unit = transform.Find("Player");
 
 		//Unitに初期ステータス送る
-		((Component) unit).SendMessage("aEvent", (object) Attack);
-		((Component) unit).SendMessage("bEvent", (object) DefAttack);
-		((Component) unit).SendMessage("sEvent", (object) Speed);
+		unit.SendMessage("aEvent", Attack);
+		unit.SendMessage("bEvent", DefAttack);
+		unit.SendMessage("sEvent", Speed);
 
 		//自身の子オブジェクトのWallを探す
-		wall = ((Component) this).transform.Find("Wall");
+		wall = transform.Find("Wall");
 
 		//Wallに初期ステータス送る
-		((Component) wall).SendMessage("aEvent", (object) Attack);
-		((Component) wall).SendMessage("bEvent", (object) DefAttack);
-		((Component) wall).SendMessage("sEvent", (object) Speed);
-		((Component) wall).SendMessage("lEvent", (object) Level);
-		((Component) wall).SendMessage("oEvent", (object) ((Component) this).gameObject);
+		wall.SendMessage("aEvent", Attack);
+		wall.SendMessage("bEvent", DefAttack);
+		wall.SendMessage("sEvent", Speed);
+		wall.SendMessage("lEvent", Level);
+		wall.SendMessage("oEvent", gameObject);
 	}
 
 	//毎フレーム実行
@@ -55,17 +55,17 @@ public class PlayerB_Behaviour : MonoBehaviour
 		if (targetOn)
 		{
 			//ターゲットに向かってユニットが進み、角度を調整
-			((Component) unit).transform.LookAt(this.target);
-			((Component) unit).transform.Translate(Vector3.forward);
-			((Component) unit).transform.rotation = Quaternion.Euler(0, 180, 0);
+			unit.transform.LookAt(this.target);
+			unit.transform.Translate(Vector3.forward);
+			unit.transform.rotation = Quaternion.Euler(0, 180, 0);
             int num = 1;
-            Vector3 position = ((Component)unit).transform.position;
+            Vector3 position = unit.transform.position;
             Vector3 vector3;
             vector3.x = position.x;
             vector3.y = (float)num;
             vector3.z = position.z;
             Vector3 vector2;
-			((Component) unit).transform.position = vector2 = vector3;
+			unit.transform.position = vector2 = vector3;
 
 
 			//そうでなかったら
@@ -73,15 +73,15 @@ public class PlayerB_Behaviour : MonoBehaviour
 		else
 		{
 			//初期位置まで戻す
-			((Component) unit).transform.position =
-				Vector3.Lerp(((Component) unit).transform.position, ((Component) this).transform.position, Time.deltaTime * 4);
+			unit.transform.position =
+				Vector3.Lerp(unit.transform.position, transform.position, Time.deltaTime * 4);
 		}
 
 		//ターゲットがない場合
-		if (target == (Object) null)
+		if (target == null)
 		{
 			//ターゲットの有無の判断をtargetOnに代入
-			targetOn = (bool) false;
+			targetOn = false;
 		}
 	}
 
@@ -89,13 +89,13 @@ public class PlayerB_Behaviour : MonoBehaviour
 	public virtual void OnTriggerStay(Collider col)
 	{
 		//もし入ったオブジェクトのタグ名がｅｎｅｍｙだったら
-		if (((Component) col).gameObject.tag == "enemy")
+		if (col.gameObject.tag == "enemy")
 		{
 			//ターゲット(攻撃対象)のトランスフォームを格納
-			target = ((Component) col).transform;
+			target = col.transform;
 
 			//ターゲットの有無の判断をtrueにする
-			targetOn = (bool) true;
+			targetOn = true;
 		}
 	}
 
@@ -103,10 +103,10 @@ public class PlayerB_Behaviour : MonoBehaviour
 	public virtual void OnTriggerExit(Collider col)
 	{
 		//もし入ったオブジェクトのタグ名がｅｎｅｍｙだったら
-		if (((Component) col).gameObject.tag == "enemy")
+		if (col.gameObject.tag == "enemy")
 		{
 			//ターゲットの有無の判断をfalseにする
-			targetOn = (bool) false;
+			targetOn = false;
 		}
 	}
 
@@ -114,11 +114,11 @@ public class PlayerB_Behaviour : MonoBehaviour
 	public virtual void FoodAEvent()
 	{
 		//攻撃力を上げる
-		Attack = (int) (Attack * 2);
+		Attack = Attack * 2;
 
 		//Unit、Wallに攻撃力を送る
-		((Component) unit).SendMessage("aEvent", (object) Attack);
-		((Component) wall).SendMessage("aEvent", (object) Attack);
+		unit.SendMessage("aEvent", Attack);
+		wall.SendMessage("aEvent", Attack);
 	}
 
 	//Create a runner for Main in case

@@ -19,7 +19,7 @@ public class PlayerBttack_Behaviour : MonoBehaviour
 	public PlayerBttack_Behaviour()
 	{
 		//一度だけ攻撃できるようにその判定変数を真にしている
-		flg = (bool) true;
+		flg = true;
 	}
 
 	// 毎フレーム実行
@@ -50,10 +50,10 @@ public class PlayerBttack_Behaviour : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider col)
 	{
 		//もし入ったオブジェクトのタグ名がｅｎｅｍｙだったら
-		if (((Component) col).gameObject.tag == "enemy")
+		if (col.gameObject.tag == "enemy")
 		{
             //攻撃範囲を広げる
-            Boo.Lang.Runtime.RuntimeServices.SetProperty((object)((Component)this).collider, "radius", (object)1.8f);
+            RuntimeServices.SetProperty(collider, "radius", 1.8f);
 
 			//0.1秒経過で当たり判定をなくす
 			StartCoroutine_Auto(colEvent());
@@ -62,17 +62,17 @@ public class PlayerBttack_Behaviour : MonoBehaviour
 			if (flg)
 			{
 				//自身が攻撃した時のエフェクト出力
-				Object.Instantiate(Sound, ((Component) this).transform.position, ((Component) this).transform.rotation);
+				Object.Instantiate(Sound, transform.position, transform.rotation);
 			}
 
 			//True、Falseの切り替えを行うメソッドの呼び出し
 			StartCoroutine_Auto(flgEvent());
 
 			//Enemy_Behabiour.scriptのDefEventに防御力を減らす値を格納
-			((Component) col).SendMessage("DefEvent", (object) DefAttack);
+			col.SendMessage("DefEvent", DefAttack);
 
 			//Enemy_Behaviour.scriptのdamageEventにダメージ値を格納
-			((Component) col).SendMessage("damageEvent", (object) Attack);
+			col.SendMessage("damageEvent", Attack);
 		}
 	}
 
@@ -80,32 +80,32 @@ public class PlayerBttack_Behaviour : MonoBehaviour
 	public virtual IEnumerator colEvent()
 	{
 		yield return
-			new WaitForSeconds((float) 0.1f);
+			new WaitForSeconds(0.1f);
 
         //元の攻撃範囲に戻す
-        Boo.Lang.Runtime.RuntimeServices.SetProperty((object)((Component)this).collider, "radius", (object)0.5f);
+        RuntimeServices.SetProperty(collider, "radius", 0.5f);
 
         //当たり判定をなくす
-        ((Component) this).collider.enabled = (bool) false;
+        collider.enabled = false;
 
 		//Speed秒間隔で攻撃
 		yield return
-			new WaitForSeconds((float) this.Speed);
+			new WaitForSeconds(this.Speed);
 
 		//当たり判定をONに戻す
-		((Component) this).collider.enabled = (bool) true;
+		collider.enabled = true;
 	}
 
 	//一度だけ攻撃できるように何秒たったか管理するメソッド
 	public virtual IEnumerator flgEvent()
 	{
 		//一度だけ攻撃できるようにその判定変数を偽にしている
-		this.flg = (bool) false;
+		this.flg = false;
 		yield return
-			new WaitForSeconds((float) 0.5f);
+			new WaitForSeconds(0.5f);
 
 		//一度だけ攻撃できるようにその判定変数を真にしている
-		this.flg = (bool) true;
+		this.flg = true;
 	}
 
 	//Create a runner for Main in case

@@ -56,89 +56,89 @@ public class PrincessScript : MonoBehaviour
 	//基本画像
 	public virtual void aEvent()
 	{
-		((Component) this).renderer.material.mainTexture = A;
+		renderer.material.mainTexture = A;
 	}
 
 	//基本画像
 	public virtual void bEvent()
 	{
-		((Component) this).renderer.material.mainTexture = B;
+		renderer.material.mainTexture = B;
 	}
 
 	//ピンチ時アニメーション
 	public virtual IEnumerator cEvent()
 	{
 		//アニメフラグを真にする
-		animFlg = (bool) true;
+		animFlg = true;
 
 		//少し待つ
 		yield return
-			new WaitForSeconds((float) 0.05f);
+			new WaitForSeconds(0.05f);
 
 		//C1のテクスチャ表示
-		((Component) this).renderer.material.mainTexture = C1;
+		renderer.material.mainTexture = C1;
 
 		//少し待つ
 		yield return
-			new WaitForSeconds((float) 0.05f);
+			new WaitForSeconds(0.05f);
 
 		//C2のテクスチャ表示
-		((Component) this).renderer.material.mainTexture = C2;
+		renderer.material.mainTexture = C2;
 
 		//少し待つ
 		yield return
-			new WaitForSeconds((float) 0.05f);
+			new WaitForSeconds(0.05f);
 
 		//C3のテクスチャ表示
-		((Component) this).renderer.material.mainTexture = C3;
+		renderer.material.mainTexture = C3;
 
 		//少し待つ
 		yield return
-			new WaitForSeconds((float) 0.05f);
+			new WaitForSeconds(0.05f);
 
 		//C4のテクスチャ表示
-		((Component) this).renderer.material.mainTexture = C4;
+		renderer.material.mainTexture = C4;
 
 		//アニメフラグを偽にする
-		animFlg = (bool) false;
+		animFlg = false;
 	}
 
 	//超ピンチ時アニメーション
 	public virtual IEnumerator dEvent()
 	{
 		//アニメフラグを真にする
-		animFlg = (bool) true;
+		animFlg = true;
 
 		//少し待つ
 		yield return
-			new WaitForSeconds((float) 0.05f);
+			new WaitForSeconds(0.05f);
 
 		//D1のテクスチャ表示
-		((Component) this).renderer.material.mainTexture = D1;
+		renderer.material.mainTexture = D1;
 
 		//少し待つ
 		yield return
-			new WaitForSeconds((float) 0.05f);
+			new WaitForSeconds(0.05f);
 
 		//D2のテクスチャ表示
-		((Component) this).renderer.material.mainTexture = D2;
+		renderer.material.mainTexture = D2;
 
 		//少し待つ
 		yield return
-			new WaitForSeconds((float) 0.05f);
+			new WaitForSeconds(0.05f);
 
 		//D3のテクスチャ表示
-		((Component) this).renderer.material.mainTexture = D3;
+		renderer.material.mainTexture = D3;
 
 		//少し待つ
 		yield return
-			new WaitForSeconds((float) 0.05f);
+			new WaitForSeconds(0.05f);
 
 		//D4のテクスチャ表示
-		((Component) this).renderer.material.mainTexture = D4;
+		renderer.material.mainTexture = D4;
 
 		//アニメフラグを偽にする
-		animFlg = (bool) false;
+		animFlg = false;
 	}
 
 	// Create a runner for Main in case

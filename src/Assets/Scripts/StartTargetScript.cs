@@ -19,13 +19,13 @@ public class StartTargetScript : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider col)
 	{
 		//もしタグ名がenemynullだったら
-		if (((Component) col).gameObject.tag == "enemynull")
+		if (col.gameObject.tag == "enemynull")
 		{
 			//タグ名をenemyに変更
-			((Component) col).gameObject.tag = "enemy";
+			col.gameObject.tag = "enemy";
 
 			//Enemy_Behaviour.scriptのtargetEventにターゲットのトランスフォームを格納
-			((Component) col).SendMessage("targetEvent", (object) this.target);
+			col.SendMessage("targetEvent", this.target);
 		}
 	}
 

@@ -29,7 +29,7 @@ public class WaveB_Script : MonoBehaviour
     
     public virtual System.Collections.IEnumerator waveEvent()
     {
-        yield return new WaitForSeconds(((float)10));
+        yield return new WaitForSeconds(10);
         {
             int i = 0;
             while ((i < 5))
@@ -226,9 +226,9 @@ public class WaveB_Script : MonoBehaviour
             {
                 yield return new WaitForSeconds(Second);
                 UnityEngine.Object.Instantiate(EnemyH, transform.position, transform.rotation);
-                yield return new WaitForSeconds(((float)1));
+                yield return new WaitForSeconds(1);
                 UnityEngine.Object.Instantiate(EnemyI, transform.position, transform.rotation);
-                yield return new WaitForSeconds(((float)1));
+                yield return new WaitForSeconds(1);
                 UnityEngine.Object.Instantiate(EnemyJ, transform.position, transform.rotation);
                 i = checked((i + 1));
             }

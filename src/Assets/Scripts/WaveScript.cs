@@ -59,7 +59,7 @@ public class WaveScript : MonoBehaviour
     
     public virtual System.Collections.IEnumerator waveEvent()
     {
-        yield return new WaitForSeconds(((float)10));
+        yield return new WaitForSeconds(10);
         {
             int i = 0;
             while ((i < 5))
@@ -275,9 +275,9 @@ public class WaveScript : MonoBehaviour
             {
                 yield return new WaitForSeconds(Second);
                 UnityEngine.Object.Instantiate(EnemyH, transform.position, transform.rotation);
-                yield return new WaitForSeconds(((float)1));
+                yield return new WaitForSeconds(1);
                 UnityEngine.Object.Instantiate(EnemyI, transform.position, transform.rotation);
-                yield return new WaitForSeconds(((float)1));
+                yield return new WaitForSeconds(1);
                 UnityEngine.Object.Instantiate(EnemyJ, transform.position, transform.rotation);
                 i = checked((i + 1));
             }

@@ -19,7 +19,7 @@ public class anaScript : MonoBehaviour
 	public virtual void Start()
 	{
 		//自身のステージ番号格納
-		int num = (int) stage;
+		int num = stage;
 
 		//自身のステージ番号によってステージ情報取得
 		if (num == 1) 
@@ -106,24 +106,24 @@ public class anaScript : MonoBehaviour
 
 		//画像切り替え
 		//もしマウスがselectの場合
-		if (MenuSystem.Select == ((Component) this).gameObject && flg)
+		if (MenuSystem.Select == gameObject && flg)
 		{
 			//bのテキスチャを表示
-			((Component) this).renderer.material.mainTexture = b;
+			renderer.material.mainTexture = b;
 
 			//封印フラグがfalseの場合
 		}
 		else if (flg == false)
 		{
 			//cのテキスチャを表示
-			((Component) this).renderer.material.mainTexture = c;
+			renderer.material.mainTexture = c;
 
 			//通常の場合
 		}
 		else
 		{
 			//aのテキスチャを表示
-			((Component) this).renderer.material.mainTexture = a;
+			renderer.material.mainTexture = a;
 		}
 	}
 
@@ -131,9 +131,9 @@ public class anaScript : MonoBehaviour
 	public virtual void anaEvent()
 	{
 		//封印フラグが真の場合
-		if (flg == (bool) true)
+		if (flg == true)
 		{
-			int num = (int) stage;
+			int num = stage;
 
 			//自身が格納するステージ番号毎に分岐
 			if (num == 1)
@@ -205,7 +205,7 @@ public class anaScript : MonoBehaviour
 	//レベル３は１～３０
 	public virtual void flgEvent()
 	{
-		int num = (int) MenuSystem.stageSet;
+		int num = MenuSystem.stageSet;
 		if (num == 0)
 		{
 			if (this.stage <= 10)

@@ -21,7 +21,7 @@ public class damageBehaviour : MonoBehaviour
     {
         pos = Camera.main.WorldToViewportPoint(spos);
         PosMove = (PosMove + 0.001f);
-        transform.position = new Vector3(pos.x, (float)(pos.y + 0.1f + (0.1f * PosMove)), transform.position.z);
+        transform.position = new Vector3(pos.x, pos.y + 0.1f + (0.1f * PosMove), transform.position.z);
         if ((flg == 1))
         {
             transform.gameObject.guiText.text = string.Empty + MobDamage;
@@ -32,7 +32,7 @@ public class damageBehaviour : MonoBehaviour
     {
         MobDamage = a;
         flg = 1;
-        yield return new WaitForSeconds(((float)0.5));
+        yield return new WaitForSeconds(0.5f);
         UnityEngine.Object.Destroy(transform.gameObject);
     }
     

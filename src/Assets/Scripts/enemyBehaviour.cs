@@ -31,7 +31,7 @@ public class enemyBehaviour : MonoBehaviour
     {
         transform.LookAt(target);
         transform.Translate((Vector3.forward * Speed * Time.deltaTime * 8));
-        transform.rotation = Quaternion.Euler(((float)0), ((float)180), ((float)0));
+        transform.rotation = Quaternion.Euler(0, 180, 0);
     }
     
     public virtual void targetEvent(Transform a)

@@ -20,9 +20,9 @@ public class soundScript : MonoBehaviour
     
     public virtual System.Collections.IEnumerator desEvent()
     {
-        yield return new WaitForSeconds(((float)0.3));
+        yield return new WaitForSeconds(0.3f);
         SystemScript.soundInt = checked((SystemScript.soundInt - 1));
-        yield return new WaitForSeconds(((float)1.5));
+        yield return new WaitForSeconds(1.5f);
         UnityEngine.Object.Destroy(transform.gameObject);
     }
     

@@ -9,7 +9,7 @@ public class titleScript : MonoBehaviour
         Ray ray = new Ray();
         RaycastHit hit = new RaycastHit();
         ray = transform.gameObject.camera.ScreenPointToRay(Input.mousePosition);
-        if ((Physics.Raycast(ray, out hit, ((float)100)) && Input.GetMouseButtonDown(0)))
+        if ((Physics.Raycast(ray, out hit, 100) && Input.GetMouseButtonDown(0)))
         {
             if ((hit.collider.gameObject.tag == "Start"))
             {

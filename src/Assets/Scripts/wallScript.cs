@@ -70,11 +70,11 @@ public class wallScript : MonoBehaviour
     {
         if ((iconFlg == true))
         {
-            GUI.DrawTexture(new Rect(iPos.x, (((float)Screen.height) - iPos.y), ((float)128), ((float)128)), icon);
-            GUI.Label(new Rect(iPos.x, (((float)Screen.height) - iPos.y), ((float)128), ((float)20)), ("攻撃力 : " + Attack));
-            GUI.Label(new Rect(iPos.x, ((((float)Screen.height) - iPos.y) + 20), ((float)128), ((float)20)), ("防御破壊 : " + DefAttack));
-            GUI.Label(new Rect(iPos.x, ((((float)Screen.height) - iPos.y) + 40), ((float)128), ((float)20)), (("攻撃速度 : " + Speed) + "秒"));
-            GUI.Label(new Rect(iPos.x, ((((float)Screen.height) - iPos.y) + 60), ((float)128), ((float)20)), ("レベル : " + Level));
+            GUI.DrawTexture(new Rect(iPos.x, (Screen.height - iPos.y), 128, 128), icon);
+            GUI.Label(new Rect(iPos.x, (Screen.height - iPos.y), 128, 20), ("攻撃力 : " + Attack));
+            GUI.Label(new Rect(iPos.x, ((Screen.height - iPos.y) + 20), 128, 20), ("防御破壊 : " + DefAttack));
+            GUI.Label(new Rect(iPos.x, ((Screen.height - iPos.y) + 40), 128, 20), (("攻撃速度 : " + Speed) + "秒"));
+            GUI.Label(new Rect(iPos.x, ((Screen.height - iPos.y) + 60), 128, 20), ("レベル : " + Level));
         }
     }
     

@@ -45,14 +45,7 @@ public class BossBehaviour : MonoBehaviour
 	{
 		LifePV = transform.Find("LifePV");
 		DefPV = transform.Find("DefPV");
-		float num = DefMax / 30 * 2;
-		Vector3 localScale = DefPV.transform.localScale;
-		Vector3 vector3;
-        vector3.x = num;
-        vector3.y = localScale.y;
-        vector3.z = localScale.z;
-        Vector3 vector2;
-		DefPV.transform.localScale = vector2 = vector3;
+		DefPV.transform.localScale = new Vector3(DefMax / 30 * 2, DefPV.transform.localScale.y, DefPV.transform.localScale.z);
 	}
 
 	public virtual void Update()
@@ -106,14 +99,7 @@ public class BossBehaviour : MonoBehaviour
 			DefBar = Def / 30;
 
 			//体力バー表示
-			float num1 = DefBar * 2;
-			Vector3 localScale1 = DefPV.transform.localScale;
-			Vector3 vector31;
-            vector31.x = num1;
-            vector31.y = localScale1.y;
-            vector31.z = localScale1.z;
-            Vector3 vector1;
-			DefPV.transform.localScale = vector1 = vector31;
+			DefPV.transform.localScale = new Vector3(DefBar * 2, DefPV.transform.localScale.y, DefPV.transform.localScale.z);
 		}
 	}
 
@@ -133,32 +119,25 @@ public class BossBehaviour : MonoBehaviour
 			SystemScript.Point = SystemScript.Point + Exp;
 			SystemScript.Score = SystemScript.Score + hitScore;
 			Object.Instantiate(ending, transform.position, transform.rotation);
-			Object.Destroy(this.gameObject);
+			Object.Destroy(gameObject);
 		}
 
 		//体力バー表示のために計算
 		LifeBar = Life / LifeMax;
 
 		//ダメージ表示用のオブジェクト
-		GameObject gameObject;
+		GameObject damageObj;
 
 
 		//体力バー表示
-		float num = LifeBar * 2;
-		Vector3 localScale = LifePV.transform.localScale;
-		Vector3 vector3;
-        vector3.x = num;
-        vector3.y = localScale.y;
-        vector3.z = localScale.z;
-        Vector3 vector2;
-		LifePV.transform.localScale = vector2 = vector3;
+		LifePV.transform.localScale = new Vector3(LifeBar * 2, LifePV.transform.localScale.y, LifePV.transform.localScale.z);
 
 		//ダメージ表示用のオブジェクト生成
-		gameObject =
+		damageObj =
 			(GameObject) Object.Instantiate(DamageInt, transform.position, transform.rotation);
 
 		//設定したDamageScriptのDamageFlgイベントを実行
-		gameObject.SendMessage("DamageFlg", this.damage);
+		damageObj.SendMessage("DamageFlg", this.damage);
 	}
 
 	// Create a runner for Main in case

@@ -19,13 +19,7 @@ public class LifeScript : MonoBehaviour
 
 		//体力バーを表示
 		float displayBar = life / 10;
-		Vector3 localScale = transform.localScale;
-		Vector3 vector3;
-        vector3.x = displayBar;
-        vector3.y = localScale.y;
-        vector3.z = localScale.z;
-		Vector3 vector2;
-		transform.localScale = vector2 = vector3;
+		transform.localScale = new Vector3(displayBar, transform.localScale.y, transform.localScale.z);
 	}
 
 	// Create a runner for Main in case

@@ -62,14 +62,7 @@ public class PlayerA_Behaviour : MonoBehaviour
 			unit.transform.LookAt(this.target);
 			unit.transform.Translate(Vector3.forward * Time.deltaTime * 30);
 			unit.transform.rotation = Quaternion.Euler(0, 180, 0);
-            int num2 = 1;
-            Vector3 position1 = unit.transform.position;
-            Vector3 vector3;
-            vector3.x = position1.x;
-            vector3.y = (float)num2;
-            vector3.z = position1.z;
-            Vector3 vector2;
-			unit.transform.position = vector2 = vector3;
+			unit.transform.position = new Vector3(unit.transform.position.x, 1, unit.transform.position.z);
 
 			//そうでなかったら
 		}

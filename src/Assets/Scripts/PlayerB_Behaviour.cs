@@ -58,14 +58,7 @@ public class PlayerB_Behaviour : MonoBehaviour
 			unit.transform.LookAt(this.target);
 			unit.transform.Translate(Vector3.forward);
 			unit.transform.rotation = Quaternion.Euler(0, 180, 0);
-            int num = 1;
-            Vector3 position = unit.transform.position;
-            Vector3 vector3;
-            vector3.x = position.x;
-            vector3.y = (float)num;
-            vector3.z = position.z;
-            Vector3 vector2;
-			unit.transform.position = vector2 = vector3;
+			unit.transform.position = new Vector3(unit.transform.position.x, 1, unit.transform.position.z);
 
 
 			//そうでなかったら

@@ -115,7 +115,7 @@ public class BossBehaviour : MonoBehaviour
 		//0以下のとき
 		if (Life <= 0)
 		{
-			//まだeventnにねたすとさらのですのためにスコアを代入
+			//経験値とスコアを加算
 			SystemScript.Point = SystemScript.Point + Exp;
 			SystemScript.Score = SystemScript.Score + hitScore;
 			Object.Instantiate(ending, transform.position, transform.rotation);
@@ -136,7 +136,7 @@ public class BossBehaviour : MonoBehaviour
 		damageObj =
 			(GameObject) Object.Instantiate(DamageInt, transform.position, transform.rotation);
 
-		//設定したDamageScriptのDamageFlgイベントを実行
+		//設定したdamageBehaviourのDamageFlgイベントを実行
 		damageObj.SendMessage("DamageFlg", this.damage);
 	}
 

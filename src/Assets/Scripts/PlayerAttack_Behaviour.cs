@@ -53,15 +53,15 @@ public class PlayerAttack_Behaviour : MonoBehaviour
 			//自身が攻撃した時のエフェクト出力
 			Object.Instantiate(Sound, transform.position, transform.rotation);
 
-			//Enemy_Behabiour.scriptのDefEventに防御力を減らす値を格納
+			//enemyBehaviourのDefEventに防御力を減らす値を格納
 			col.SendMessage("DefEvent", this.DefAttack);
 
-			//Enemy_Behaviour.scriptのdamageEventにダメージ値を格納
+			//enemyBehaviourのdamageEventにダメージ値を格納
 			col.SendMessage("damageEvent", this.Attack);
 		}
 	}
 
-	//skillSpeedだけ攻撃を待ってから攻撃の当たり判定をつける
+	//Speedだけ攻撃を待ってから攻撃の当たり判定をつける
 	public virtual IEnumerator colEvent()
 	{
 		yield return

@@ -4,7 +4,7 @@ using Boo.Lang;
 using Boo.Lang.Runtime;
 using UnityEngine;
 
-//簡易型島消滅の挙動
+//範囲攻撃の挙動
 [System.Serializable]
 public class PlayerBttack_Behaviour : MonoBehaviour
 {
@@ -68,10 +68,10 @@ public class PlayerBttack_Behaviour : MonoBehaviour
 			//True、Falseの切り替えを行うメソッドの呼び出し
 			StartCoroutine_Auto(flgEvent());
 
-			//Enemy_Behabiour.scriptのDefEventに防御力を減らす値を格納
+			//enemyBehaviourのDefEventに防御力を減らす値を格納
 			col.SendMessage("DefEvent", DefAttack);
 
-			//Enemy_Behaviour.scriptのdamageEventにダメージ値を格納
+			//enemyBehaviourのdamageEventにダメージ値を格納
 			col.SendMessage("damageEvent", Attack);
 		}
 	}

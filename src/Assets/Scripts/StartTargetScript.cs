@@ -24,7 +24,7 @@ public class StartTargetScript : MonoBehaviour
 			//タグ名をenemyに変更
 			col.gameObject.tag = "enemy";
 
-			//Enemy_Behaviour.scriptのtargetEventにターゲットのトランスフォームを格納
+			//enemyBehaviourのtargetEventにターゲットのトランスフォームを格納
 			col.SendMessage("targetEvent", this.target);
 		}
 	}
